@@ -146,8 +146,9 @@ public class main_menu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Escape checks each flag in turn rather than as an else-if chain, so one press can leave
-	/// several flags set. OnGUI's order then decides which screen shows.
+	/// Escape checks each flag in turn rather than as an else-if chain. Each screen's check clears
+	/// its flag and sets the flag of the screen before it, which is checked earlier, so one press
+	/// goes back one screen.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -170,22 +171,28 @@ public class main_menu : MonoBehaviour
 			}
 			if (naam1)
 			{
+				naam1 = false;
 				isplay = true;
 			}
 			if (c1)
 			{
+				c1 = false;
 				naam1 = true;
 			}
 			if (naam2)
 			{
+				naam2 = false;
 				c1 = true;
 			}
 			if (c2)
 			{
+				c2 = false;
 				naam2 = true;
 			}
-			if (Global.mode == 0)
+			if (vs)
 			{
+				vs = false;
+				mango_vs = 0f;
 				c2 = true;
 			}
 		}

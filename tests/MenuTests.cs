@@ -65,17 +65,28 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void Escape_GoesBackAsUpdateSetsTheFlags()
+	public void Escape_GoesBackOneScreen()
 	{
 		Start();
-		Run("key Escape");
-		Assert.NotNull(Drew("quit_bg"));
-		Run("click no", "click help", "key Escape");
+		for (int i = 0; i < 6; i++)
+		{
+			Run("key Escape");
+			Assert.NotNull(Drew("quit_bg"));
+			Run("click no");
+		}
+		Run("click help", "key Escape");
 		Assert.NotNull(Drew("tp"));
-		Run("click tp", "type Ann", "click next", "key Escape");
+		Run("click tp", "type Ann", "click next", "click bel", "type Bob", "click next", "click sco", "wait 1");
+		// Back from a computer game, mode is 1.
+		Global.mode = 1;
+		Run("key Escape", "click chi");
+		Assert.True(Drew("vs_tex").rect.y < 0);
+		Run("key Escape", "key Escape", "key Escape", "key Escape");
 		Assert.NotNull(Drew("tbox1"));
 		Run("key Escape");
 		Assert.NotNull(Drew("tp"));
+		Run("key Escape");
+		Assert.NotNull(Drew("quit_bg"));
 	}
 
 	[Fact]
