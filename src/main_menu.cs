@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -348,7 +347,7 @@ public class main_menu : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
 			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
-			GUI.Label(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.1f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Select ", Global.name1), "'s Country..."), labelStyle);
+			GUI.Label(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.1f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), "Select " + Global.name1 + "'s Country...", labelStyle);
 			if (GUI.Button(new Rect((float)Screen.width * 0.015f, (float)Screen.height * 0.35f, (float)Screen.width * 0.225f, (float)Screen.height * 0.245f), string.Empty, aus))
 			{
 				// The country index, 0 to 7, later selects flags[Global.p1] on the versus screen,
@@ -424,7 +423,7 @@ public class main_menu : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
 			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
-			GUI.Label(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.1f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Select ", Global.name2), "'s Country..."), labelStyle);
+			GUI.Label(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.1f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), "Select " + Global.name2 + "'s Country...", labelStyle);
 			if (GUI.Button(new Rect((float)Screen.width * 0.015f, (float)Screen.height * 0.35f, (float)Screen.width * 0.225f, (float)Screen.height * 0.245f), string.Empty, aus))
 			{
 				Global.p2 = 0;
