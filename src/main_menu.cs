@@ -204,7 +204,7 @@ public class main_menu : MonoBehaviour
 	{
 		if (isplay)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
 			GUI.DrawTexture(new Rect((float)Screen.width * 0.075f, (float)Screen.height * 0.15f, (float)Screen.width * 0.35f, (float)Screen.height * 0.45f), title);
 			if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.025f, (float)Screen.width * 0.075f, (float)Screen.height * 0.1f), string.Empty, help))
 			{
@@ -281,8 +281,8 @@ public class main_menu : MonoBehaviour
 		}
 		else if (ishelp)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			GUI.DrawTexture(new Rect((float)Screen.width * 0.025f, (float)Screen.height * 0.025f, (float)Screen.width * 0.95f, (float)Screen.height * 0.95f), help_bg);
 			if (GUI.Button(new Rect((float)Screen.width * 0.88f, (float)Screen.height * 0.075f, (float)Screen.width * 0.055f, (float)Screen.height * 0.075f), string.Empty, close))
 			{
@@ -297,8 +297,8 @@ public class main_menu : MonoBehaviour
 		}
 		else if (isquit)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			GUI.DrawTexture(new Rect((float)Screen.width * 0.025f, (float)Screen.height * 0.025f, (float)Screen.width * 0.95f, (float)Screen.height * 0.95f), quit_bg);
 			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.35f, (float)Screen.width * 0.25f, (float)Screen.height * 0.175f), string.Empty, no))
 			{
@@ -321,8 +321,8 @@ public class main_menu : MonoBehaviour
 		}
 		else if (naam1)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			Global.name1 = GUI.TextField(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.3f, (float)Screen.width * 0.8f, (float)Screen.height * 0.3f), Global.name1, tbox1);
 			// Because of &&, the Next button is not drawn at all until the name has at least 3
 			// characters.
@@ -345,8 +345,8 @@ public class main_menu : MonoBehaviour
 		}
 		else if (c1)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			GUI.Label(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.1f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), "Select " + Global.name1 + "'s Country...", labelStyle);
 			if (GUI.Button(new Rect((float)Screen.width * 0.015f, (float)Screen.height * 0.35f, (float)Screen.width * 0.225f, (float)Screen.height * 0.245f), string.Empty, aus))
 			{
@@ -401,8 +401,8 @@ public class main_menu : MonoBehaviour
 		}
 		else if (naam2)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			Global.name2 = GUI.TextField(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.3f, (float)Screen.width * 0.8f, (float)Screen.height * 0.3f), Global.name2, tbox2);
 			if (Global.name2.Length > 2 && GUI.Button(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.75f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), string.Empty, next))
 			{
@@ -421,8 +421,8 @@ public class main_menu : MonoBehaviour
 		}
 		else if (c2)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			GUI.Label(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.1f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), "Select " + Global.name2 + "'s Country...", labelStyle);
 			if (GUI.Button(new Rect((float)Screen.width * 0.015f, (float)Screen.height * 0.35f, (float)Screen.width * 0.225f, (float)Screen.height * 0.245f), string.Empty, aus))
 			{
@@ -480,8 +480,8 @@ public class main_menu : MonoBehaviour
 			{
 				return;
 			}
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), bg);
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)(Screen.width * 1), (float)(Screen.height * 1)), khaliBG);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			// Mathf.Lerp clamps t to the range 0 to 1, so each element stops at its end position
 			// after one second.
 			mango_vs += Time.deltaTime;
