@@ -16,7 +16,7 @@ public class main_menu : MonoBehaviour
 	/// Seconds spent on the versus screen. It is the Lerp t for the slide-in, so the animation is
 	/// over once it reaches 1.
 	/// </summary>
-	private float mango_vs;
+	private float vs_time;
 
 	private bool isplay;
 
@@ -191,7 +191,7 @@ public class main_menu : MonoBehaviour
 			if (vs)
 			{
 				vs = false;
-				mango_vs = 0f;
+				vs_time = 0f;
 				c2 = true;
 			}
 		}
@@ -484,14 +484,14 @@ public class main_menu : MonoBehaviour
 			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), khaliBG);
 			// Mathf.Lerp clamps t to the range 0 to 1, so each element stops at its end position
 			// after one second.
-			mango_vs += Time.deltaTime;
+			vs_time += Time.deltaTime;
 			// At 1280x800 the VS image moves in y from -128 to 80.
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.425f, Mathf.Lerp((float)(-Screen.width) * 0.1f, (float)Screen.height * 0.1f, mango_vs), 100f, 100f), vs_tex);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.425f, Mathf.Lerp((float)(-Screen.width) * 0.1f, (float)Screen.height * 0.1f, vs_time), 100f, 100f), vs_tex);
 			// At 1280x800 player 1's flag moves in x from -320 to 288.
-			GUI.DrawTexture(new Rect(Mathf.Lerp((float)(-Screen.width) * 0.25f, (float)Screen.height * 0.36f, mango_vs), (float)Screen.height * 0.325f, (float)Screen.width * 0.15f, (float)Screen.height * 0.15f), flags[Global.p1]);
-			GUI.DrawTexture(new Rect(Mathf.Lerp((float)Screen.width * 1.25f, (float)Screen.height * 1.03f, mango_vs), (float)Screen.height * 0.325f, (float)Screen.width * 0.15f, (float)Screen.height * 0.15f), flags[Global.p2]);
-			GUI.Label(new Rect(Mathf.Lerp((float)(-Screen.width) * 0.25f, (float)Screen.height * 0.075f, mango_vs), (float)Screen.height * 0.4f, (float)Screen.width * 0.45f, (float)Screen.height * 0.25f), Global.name1, labelStyle);
-			GUI.Label(new Rect(Mathf.Lerp((float)Screen.width * 1.25f, (float)Screen.height * 0.75f, mango_vs), (float)Screen.height * 0.4f, (float)Screen.width * 0.45f, (float)Screen.height * 0.25f), Global.name2, labelStyle);
+			GUI.DrawTexture(new Rect(Mathf.Lerp((float)(-Screen.width) * 0.25f, (float)Screen.height * 0.36f, vs_time), (float)Screen.height * 0.325f, (float)Screen.width * 0.15f, (float)Screen.height * 0.15f), flags[Global.p1]);
+			GUI.DrawTexture(new Rect(Mathf.Lerp((float)Screen.width * 1.25f, (float)Screen.height * 1.03f, vs_time), (float)Screen.height * 0.325f, (float)Screen.width * 0.15f, (float)Screen.height * 0.15f), flags[Global.p2]);
+			GUI.Label(new Rect(Mathf.Lerp((float)(-Screen.width) * 0.25f, (float)Screen.height * 0.075f, vs_time), (float)Screen.height * 0.4f, (float)Screen.width * 0.45f, (float)Screen.height * 0.25f), Global.name1, labelStyle);
+			GUI.Label(new Rect(Mathf.Lerp((float)Screen.width * 1.25f, (float)Screen.height * 0.75f, vs_time), (float)Screen.height * 0.4f, (float)Screen.width * 0.45f, (float)Screen.height * 0.25f), Global.name2, labelStyle);
 			if (GUI.Button(new Rect((float)Screen.width * 0.375f, (float)Screen.height * 0.75f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), string.Empty, next))
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
